@@ -30,7 +30,7 @@ namespace UnityEngine {
 			added.Clear ();
 			fresh.ForEach (s => Send (s, "Awake"));
 			fresh.Where (s => s.enabled).ToList ().ForEach (s => Send (s, "Start"));
-			scripts.Where (s => s.enabled).ToList ().ForEach (s => Send (s, "Update"));
+			scripts.Where (s => s.enabled && !added.Contains (s)).ToList ().ForEach (s => Send (s, "Update"));
 			var due = coroutines.Where (c => c.due <= Time.time).ToList ();
 			coroutines.RemoveAll (due.Contains);
 			due.ForEach (c => Step (c.routine));
@@ -167,9 +167,11 @@ namespace UnityEngine {
 	}
 
 	public static class Resources {
-		// The project holds no prefab: a load gives a blank placeholder.
+		// The project holds no prefab: a load gives a blank placeholder, an asset that is not in the scene.
 		public static Object Load (string path) {
-			return new GameObject (path.Substring (path.LastIndexOf ('/') + 1)) { placeholder = true };
+			GameObject prefab = new GameObject (path.Substring (path.LastIndexOf ('/') + 1)) { placeholder = true };
+			Engine.objects.Remove (prefab);
+			return prefab;
 		}
 	}
 
