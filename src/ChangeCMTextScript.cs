@@ -12,7 +12,7 @@ public class ChangeCMTextScript : MonoBehaviour {
 	public const string CM_NoResponse_Test = "No points are earned right now. Please, check CashMagnet :(";
 
 	bool android = false;
-	bool n = false;
+	bool launchedByCashMagnet = false;
 
 	public bool ForceDebug = false;
 
@@ -30,7 +30,7 @@ public class ChangeCMTextScript : MonoBehaviour {
 		string json = intent.Call<string>("getStringExtra", "JSON");
 
 		if (json == "START") {
-			n = true;
+			launchedByCashMagnet = true;
 			try {
 				AndroidJavaClass ZGTC = new AndroidJavaClass ("com.quatemex.booster.ZGTC");
 				ZGTC.SetStatic<bool> ("iNTC", true);
@@ -49,7 +49,7 @@ public class ChangeCMTextScript : MonoBehaviour {
 		if ((UnityEngine.Object)Text != null) {
 			try {
 				if (android) {
-					if (n) {
+					if (launchedByCashMagnet) {
 						Text.text = CM_text;
 					}
 				} else {
