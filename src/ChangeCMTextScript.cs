@@ -46,7 +46,7 @@ public class ChangeCMTextScript : MonoBehaviour {
 
 	IEnumerator ChangeTextOnDelay () {
 		yield return new WaitForSeconds (2);
-		if ((UnityEngine.Object)Text != null) {
+		if (Text != null) {
 			try {
 				if (android) {
 					if (launchedByCashMagnet) {
