@@ -6,7 +6,7 @@ namespace RalbeTia {
 	public enum AdPosition{
 		Top = 0x10, // 16 ( Gravity.TOP )
 		Bottom = 0x08, // 8 ( Gravity.BOTTOM )
-		Default = 0 - 0x20 // - 32
+		Default = -0x20 // -32
 	}
 
     public static class EvveRex {
