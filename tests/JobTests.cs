@@ -109,7 +109,8 @@ public class JobTests {
 	public void LoadingCircleTurnsByRotateFactorDegreesASecondAroundY () {
 		Start ();
 		Program.Act ("wait 1.5");
-		Assert.Equal (new Vector3 (0, -100 * (1.5f + Program.FrameTime), 0), GameObject.Find ("LoadingCircle").transform.eulerAngles);
+		GameObject circle = GameObject.Find ("LoadingCircle");
+		Assert.Equal (new Vector3 (0, circle.GetComponent<LoadingCircleScript1> ().RotateFactor * (1.5f + Program.FrameTime), 0), circle.transform.eulerAngles);
 	}
 
 	[Fact]
